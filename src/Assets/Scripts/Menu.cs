@@ -1,5 +1,15 @@
 using UnityEngine;
 
+public class Menu : MonoBehaviour {
+	public static Menu Instance;
+	
+	public MenuState state;
+	
+	private void Awake() {
+		Instance = this;
+	}
+}
+
 public enum MenuState {
 	None,
 	Game, 
