@@ -187,7 +187,6 @@ namespace UnityEngine {
 		public bool isPlaying { get; private set; }
 		
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS) {
-			name = deviceName;
 		}
 		
 		public void Play() {
