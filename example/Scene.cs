@@ -5,8 +5,6 @@ public class Scene {
 	private GameObject[] scripts;
 	
 	public static Scene Load(bool cameraAllowed) {
-		Application.answer = cameraAllowed;
-		
 		GameObject field = new GameObject("Field");
 		UIWidget fieldWidget = field.AddComponent<UIWidget>();
 		fieldWidget.width = 800;
@@ -49,6 +47,7 @@ public class Scene {
 		Scene scene = new Scene { scripts = new[] { menu, sound, game, levelSelect, webCam } };
 		scene.Send("Awake");
 		scene.Send("Start");
+		Application.answer = cameraAllowed;
 		return scene;
 	}
 	

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.dll): only the members that the game's scripts, the example and the tests call.
 // The engine, its renderer, audio and camera devices are not rebuilt: the example does the host's part.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -32,6 +33,7 @@ namespace UnityEngine {
 		public bool activeSelf { get; private set; } = true;
 		
 		private List<Component> components = new List<Component>();
+		private List<IEnumerator> routines = new List<IEnumerator>();
 		
 		public GameObject(string name) {
 			this.name = name;
@@ -54,12 +56,16 @@ namespace UnityEngine {
 		}
 		
 		// Calls the method of that name, private ones too, on each component, as the engine calls Awake, Start and Update.
+		// One that returns an IEnumerator goes on as a coroutine: a step now, then one after each Update.
 		public void SendMessage(string methodName) {
 			foreach(Component component in components.ToArray()) {
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, Type.EmptyTypes);
-				if(method != null) {
-					method.Invoke(component, null);
+				if(method != null && method.Invoke(component, null) is IEnumerator routine && routine.MoveNext()) {
+					routines.Add(routine);
 				}
+			}
+			if(methodName == "Update") {
+				routines.RemoveAll(routine => !routine.MoveNext());
 			}
 		}
 	}
@@ -155,17 +161,20 @@ namespace UnityEngine {
 		WebCam
 	}
 	
+	public class AsyncOperation {
+	}
+	
 	public static class Application {
-		// The user's answer to the camera prompt: yes, unless the example or a test says no.
-		public static bool answer = true;
-		private static bool authorized;
+		// The user's answer to the camera prompt, which the example or a test gives after the prompt shows.
+		public static bool answer;
 		
-		public static void RequestUserAuthorization(UserAuthorization mode) {
-			authorized = answer;
+		public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) {
+			answer = false;
+			return new AsyncOperation();
 		}
 		
 		public static bool HasUserAuthorization(UserAuthorization mode) {
-			return authorized;
+			return answer;
 		}
 	}
 	

@@ -113,6 +113,8 @@ public class GameTests {
 	[Fact]
 	public void TheCameraShowsOnTheTextureUntilStopped() {
 		UITexture texture = WebCamHandler.Instance.GetComponent<UITexture>();
+		Assert.Null(texture.mainTexture);
+		scene.Frame();
 		WebCamTexture camera = (WebCamTexture)texture.mainTexture;
 		Assert.Same(camera, texture.material.mainTexture);
 		Assert.True(camera.isPlaying);
@@ -125,8 +127,8 @@ public class GameTests {
 	[Fact]
 	public void ARefusedCameraShowsNothing() {
 		scene = Scene.Load(false);
+		scene.Frame();
 		Assert.Null(WebCamHandler.Instance.GetComponent<UITexture>().mainTexture);
 		WebCamHandler.Instance.StopWebCam();
-		scene.Frame();
 	}
 }

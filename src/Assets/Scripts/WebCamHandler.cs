@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour {
@@ -25,8 +26,8 @@ public class WebCamHandler : MonoBehaviour {
 		Instance = this;
 	}
 	
-	private void Start () {
-		Application.RequestUserAuthorization(UserAuthorization.WebCam);
+	private IEnumerator Start () {
+		yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
 		
 		if(Application.HasUserAuthorization(UserAuthorization.WebCam)) {
 			devices = WebCamTexture.devices;
