@@ -27,7 +27,7 @@ public class Main : MonoBehaviour {
 	
 	private float currentScaleValue = 1.0f;
 	private bool canMove = true;
-	private System.Collections.Generic.SortedDictionary<ControlsButtonType, bool> buttonsList = new System.Collections.Generic.SortedDictionary<ControlsButtonType, bool>();
+	private SortedDictionary<ControlsButtonType, bool> buttonsList = new SortedDictionary<ControlsButtonType, bool>();
 	
 	private int parentWidth;
 	private int parentHeight;
